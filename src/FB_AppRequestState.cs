@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Pending is 0, the value of an unset field.
+/// </summary>
+public enum FB_AppRequestState
+{
+	Pending,
+	Deleted
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// INVITED is 0, the default value; COMPLETE is 3.
+/// </summary>
+public enum GP_TBM_MatchTurnStatus
+{
+	MATCH_TURN_STATUS_INVITED, 
+	MATCH_TURN_STATUS_MY_TURN, 
+	MATCH_TURN_STATUS_THEIR_TURN, 
+	MATCH_TURN_STATUS_COMPLETE
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class MusictextSC : MonoBehaviour {
+	public AudioClip clickSound;
+	public Color color1 = default(Color);
+	public Color color2 = default(Color);
+
+	/// <summary>
+	/// Needs a Collider for mouse events, and a Renderer and AudioSource on this object.
+	/// </summary>
+	void OnMouseEnter(){
+		GetComponent<Renderer>().material.color = color1;
+		GetComponent<AudioSource>().PlayOneShot(clickSound);
+	}
+
+	void OnMouseExit(){
+		GetComponent<Renderer>().material.color = color2;
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Menu button: highlights and clicks on hover, saves "rif4" and loads the battle scene.
+/// </summary>
+public class wepo4 : MonoBehaviour {
+public AudioClip clickSound;
+ 
+public Color  color1 = default(Color);
+
+public Color  color2 = default(Color);
+	void  OnMouseEnter (){
+		GetComponent<Renderer>().material.color = color1;
+		GetComponent<AudioSource>().PlayOneShot(clickSound);
+	}
+
+	void  OnMouseExit (){
+		GetComponent<Renderer>().material.color = color2;
+	}
+	
+	void  OnMouseUp (){
+		// The saved name must match one of the names tesits1.Start compares against.
+		PlayerPrefs.SetString("SelectWeopon","rif4");
+		Application.LoadLevel("ForrestCombactTerrain");
+	}
+}
