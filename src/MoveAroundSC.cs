@@ -36,6 +36,7 @@ public class MoveAroundSC : MonoBehaviour
 	{
 		EasyJoystick.On_JoystickTouchStart += On_JoystickTouchStart;
 		EasyJoystick.On_JoystickTouchUp += On_JoystickTouchUp;
+		EasyTouch.On_Swipe += On_Swipe;
 	}
 	void On_JoystickTouchStart(MovingJoystick Move)
 	{

@@ -8,7 +8,7 @@ using UnityEngine;
 /// CharacterController.
 /// </summary>
 [AddComponentMenu("Mixamo/Demo/Root Motion Character")]
-public class RootMotionCharacter : MonoBehaviour
+public partial class RootMotionCharacter : MonoBehaviour
 {
 		public RootMotionComputer computer;
 		public CharacterController character;

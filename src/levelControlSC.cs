@@ -106,7 +106,9 @@ public class levelControlSC : MonoBehaviour {
 	}
 
 	void Update () {
-		
+		if (ranEn) {
+			StartCoroutine(rEnemy());
+		}
 	}
 	
 	/// <summary>

@@ -43,9 +43,10 @@ public class tankHangerSC : MonoBehaviour
         
 
 
+		firstTimer();
 		// Read only once here. Later unlocks are not picked up until the object starts again.
 		unlockedLevel = PlayerPrefs.GetInt("unlocledLevel");
-
+		unSelectAllLev();
 
 	}
 

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the game afresh: no objects, no saved values, the game's static counters at
+/// their start, and what the game prints collected in printed.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	readonly TextWriter console = Console.Out;
+	protected readonly StringWriter printed = new StringWriter();
+
+	protected GameTest()
+	{
+		Engine.Reset();
+		levelControlSC.enSolderNum = levelControlSC.enKillSolderNum = levelControlSC.enLiveNum = 0;
+		tesits1.weaponType_sel = 1;
+		tesits1.view = "Scope";
+		Console.SetOut(printed);
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+	}
+
+	/// <summary>
+	/// A new object with the given parts.
+	/// </summary>
+	protected static GameObject make(string name, params Type[] parts)
+	{
+		GameObject go = new GameObject(name);
+		go.tag = name;
+		foreach (Type part in parts)
+		{
+			go.AddComponent(part);
+		}
+		return go;
+	}
+}
