@@ -224,14 +224,24 @@ public class AN_PlusButton
 {
 	public event Action ButtonClicked;
 
+	/// <summary>
+	/// Host side: the button last shown, or null once it is hidden.
+	/// </summary>
+	public static AN_PlusButton shown;
+
+	static AN_PlusButton()
+	{
+		Engine.resetting += () => shown = null;
+	}
+
 	public AN_PlusButton(string url, AN_PlusBtnSize size, AN_PlusBtnAnnotation annotation)
 	{
 		Console.WriteLine("[plus button] " + url);
 	}
 
 	public void SetGravity(TextAnchor gravity) { Console.WriteLine("[plus button] at " + gravity); }
-	public void Show() { Console.WriteLine("[plus button] shown"); }
-	public void Hide() { Console.WriteLine("[plus button] hidden"); }
+	public void Show() { shown = this; Console.WriteLine("[plus button] shown"); }
+	public void Hide() { shown = null; Console.WriteLine("[plus button] hidden"); }
 	public void Refresh() { Console.WriteLine("[plus button] refreshed"); }
 
 	/// <summary>

@@ -11,7 +11,7 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
-	readonly TextWriter console = Console.Out;
+	readonly TextWriter console = Console.Out, error = Console.Error;
 	protected readonly StringWriter printed = new StringWriter();
 
 	protected GameTest()
@@ -21,15 +21,25 @@ public abstract class GameTest : IDisposable
 		tesits1.weaponType_sel = 1;
 		tesits1.view = "Scope";
 		Console.SetOut(printed);
+		Console.SetError(printed);
 	}
 
 	public void Dispose()
 	{
 		Console.SetOut(console);
+		Console.SetError(error);
 	}
 
 	/// <summary>
-	/// A new object with the given parts.
+	/// Asserts that the game printed or logged the text.
+	/// </summary>
+	protected void saw(string text)
+	{
+		Assert.Contains(text, printed.ToString());
+	}
+
+	/// <summary>
+	/// A new object, tagged with its name, with the given parts.
 	/// </summary>
 	protected static GameObject make(string name, params Type[] parts)
 	{

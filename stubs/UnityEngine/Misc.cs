@@ -81,8 +81,13 @@ namespace UnityEngine
 	/// </summary>
 	public class AudioSource : Behaviour
 	{
+		/// <summary>
+		/// Host side: the clip last played once.
+		/// </summary>
+		public AudioClip played;
+
 		public void Play() { }
-		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip) { played = clip; }
 	}
 
 	/// <summary>
