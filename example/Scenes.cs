@@ -14,6 +14,11 @@ public static class Scenes
 	public static levelControlSC level;
 
 	/// <summary>
+	/// The mission script of each level, by level number less one.
+	/// </summary>
+	public static readonly Type[] missions = { typeof(level1SC), typeof(Level2SC), typeof(Level3SC), typeof(Level4SC), typeof(Level5SC), typeof(Level6ChallangeSC), typeof(Level7InfiniteSC) };
+
+	/// <summary>
 	/// Builds the scene that a script loaded: MainMenu or JustPlaya followed by the level number.
 	/// </summary>
 	public static void build(string name)
@@ -99,7 +104,6 @@ public static class Scenes
 
 		GameObject levelObject = new GameObject("Level");
 		levelControlSC control = levelObject.AddComponent<levelControlSC>();
-		Type[] missions = { typeof(level1SC), typeof(Level2SC), typeof(Level3SC), typeof(Level4SC), typeof(Level5SC), typeof(Level6ChallangeSC), typeof(Level7InfiniteSC) };
 		foreach (Type type in number <= 2 ? new[] { missions[0], missions[1] } : new[] { missions[number - 1] })
 		{
 			MonoBehaviour mission = (MonoBehaviour)levelObject.AddComponent(type);

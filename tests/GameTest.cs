@@ -14,9 +14,15 @@ public abstract class GameTest : IDisposable
 	readonly TextWriter console = Console.Out, error = Console.Error;
 	protected readonly StringWriter printed = new StringWriter();
 
+	/// <summary>
+	/// The level the engine last loaded.
+	/// </summary>
+	protected string loaded;
+
 	protected GameTest()
 	{
 		Engine.Reset();
+		Engine.levelLoaded += level => loaded = level;
 		levelControlSC.enSolderNum = levelControlSC.enKillSolderNum = levelControlSC.enLiveNum = 0;
 		tesits1.weaponType_sel = 1;
 		tesits1.view = "Scope";
@@ -36,6 +42,20 @@ public abstract class GameTest : IDisposable
 	protected void saw(string text)
 	{
 		Assert.Contains(text, printed.ToString());
+	}
+
+	/// <summary>
+	/// Runs frames until done holds, at most max of them; gives how many ran.
+	/// </summary>
+	protected static int framesUntil(Func<bool> done, int max = 500)
+	{
+		int frames = 0;
+		while (frames < max && !done())
+		{
+			Engine.Frame();
+			frames++;
+		}
+		return frames;
 	}
 
 	/// <summary>

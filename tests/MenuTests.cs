@@ -5,12 +5,10 @@ using Xunit;
 public class MenuTests : GameTest
 {
 	readonly MenuSC menu;
-	string loaded;
 
 	public MenuTests()
 	{
 		menu = Scenes.buildMenu();
-		Engine.levelLoaded += level => loaded = level;
 	}
 
 	static string label(GameObject go)

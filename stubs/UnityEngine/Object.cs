@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -33,6 +34,22 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t = 0f)
 		{
 			Engine.destroyLater(obj, t);
+		}
+
+		/// <summary>
+		/// Host side: the components of type T on live, active objects.
+		/// </summary>
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			List<T> found = new List<T>();
+			foreach (GameObject go in Engine.live)
+			{
+				if (go.activeInHierarchy)
+				{
+					found.AddRange(go.components.OfType<T>());
+				}
+			}
+			return found.ToArray();
 		}
 
 		public static void DontDestroyOnLoad(Object target)
