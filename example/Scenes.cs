@@ -88,12 +88,7 @@ public static class Scenes
 		gun.Scope.enabled = false;
 		fill(gun);
 
-		GameObject zombie = with(new GameObject("Zombie"), typeof(LocomotionMaleScript), typeof(Animator), typeof(Collider));
-		addHealthAndScoreSC zombieHealth = zombie.AddComponent<addHealthAndScoreSC>();
-		zombieHealth.enemyMode = addHealthAndScoreSC.EnemyMode.Zombie;
-		zombieHealth.countDown = false;
-		zombieHealth.enemyRootAnim = zombie.GetComponent<LocomotionMaleScript>();
-		fill(zombieHealth);
+		GameObject zombie = buildZombie().gameObject;
 		Engine.Prefab(zombie);
 		GameObject[] points = new GameObject[3];
 		for (int i = 0; i < points.Length; i++)
@@ -117,6 +112,20 @@ public static class Scenes
 		control.level2 = levelObject.GetComponent<Level2SC>();
 		fill(control);
 		return control;
+	}
+
+	/// <summary>
+	/// A zombie: its health and score in Zombie mode, its animation, an Animator and a collider.
+	/// </summary>
+	public static addHealthAndScoreSC buildZombie()
+	{
+		GameObject zombie = with(new GameObject("Zombie"), typeof(LocomotionMaleScript), typeof(Animator), typeof(Collider));
+		addHealthAndScoreSC health = zombie.AddComponent<addHealthAndScoreSC>();
+		health.enemyMode = addHealthAndScoreSC.EnemyMode.Zombie;
+		health.countDown = false;
+		health.enemyRootAnim = zombie.GetComponent<LocomotionMaleScript>();
+		fill(health);
+		return health;
 	}
 
 	/// <summary>

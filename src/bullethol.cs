@@ -20,13 +20,18 @@ public class bullethol : MonoBehaviour {
 	public float damage = 25f;
 
 	private float reach = 100f;
-	private float lastshot = -1000f;
+	private float wait;
 
 	void Update () {
 
-		if(fire && fireraterpm > 0 && Time.time >= lastshot + 60f/fireraterpm)
+		// What a frame overshoots carries into the next wait, so the rate holds on average.
+		if(wait > 0)
 		{
-			lastshot = Time.time;
+			wait -= Time.deltaTime;
+		}
+		if(fire && fireraterpm > 0 && wait <= 0)
+		{
+			wait += 60f/fireraterpm;
 			flash.enabled = true;
 			shoot();
 		}

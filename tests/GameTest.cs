@@ -59,6 +59,32 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// A human enemy soldier at the position: its patrol and animation, its gun, its health in
+	/// Human mode, and a collider tagged head above the body.
+	/// </summary>
+	protected static addHealthAndScoreSC human(Vector3 at)
+	{
+		GameObject body = make("Enemy", typeof(Animation), typeof(CharacterController), typeof(AudioSource));
+		body.transform.position = at;
+		RootMotionCharacter walker = body.AddComponent<RootMotionCharacter>();
+		walker.playerMode = RootMotionCharacter.PlayerMode.Enemy;
+		walker.computer = body.AddComponent<RootMotionComputer>();
+		walker.computer.rootBone = new GameObject("Hips").transform;
+		walker.computer.rootBone.parent = body.transform;
+		walker.character = body.GetComponent<CharacterController>();
+		Scenes.fill(walker);
+		Scenes.fill(walker.bulletHole);
+		addHealthAndScoreSC health = body.AddComponent<addHealthAndScoreSC>();
+		health.rootMoAnim = walker;
+		health.countDown = false;
+		Scenes.fill(health);
+		GameObject head = make("head", typeof(Collider));
+		head.transform.parent = body.transform;
+		head.transform.localPosition = new Vector3(0f, 1.5f, 0f);
+		return health;
+	}
+
+	/// <summary>
 	/// A new object, tagged with its name, with the given parts.
 	/// </summary>
 	protected static GameObject make(string name, params Type[] parts)
