@@ -59,6 +59,20 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// The player's health and score on the Shooter of a level scene.
+	/// </summary>
+	protected static addHealthAndScoreSC player(levelControlSC control)
+	{
+		RootMotionCharacter body = GameObject.FindGameObjectWithTag("Shooter").GetComponent<RootMotionCharacter>();
+		addHealthAndScoreSC health = body.gameObject.AddComponent<addHealthAndScoreSC>();
+		health.rootMoAnim = body;
+		health.levControl = control;
+		health.countDown = false;
+		Scenes.fill(health);
+		return health;
+	}
+
+	/// <summary>
 	/// A human enemy soldier at the position: its patrol and animation, its gun, its health in
 	/// Human mode, and a collider tagged head above the body.
 	/// </summary>

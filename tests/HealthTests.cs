@@ -11,21 +11,10 @@ public class HealthTests : GameTest
 		control = Scenes.buildLevel(5);
 	}
 
-	addHealthAndScoreSC player()
-	{
-		RootMotionCharacter body = GameObject.FindGameObjectWithTag("Shooter").GetComponent<RootMotionCharacter>();
-		addHealthAndScoreSC health = body.gameObject.AddComponent<addHealthAndScoreSC>();
-		health.rootMoAnim = body;
-		health.levControl = control;
-		health.countDown = false;
-		Scenes.fill(health);
-		return health;
-	}
-
 	[Fact]
 	public void J13_HealthDeathAndScore()
 	{
-		addHealthAndScoreSC me = player();
+		addHealthAndScoreSC me = player(control);
 		Engine.Frame();
 		float start = me.currHealth;
 		me.addSubHealth(-20f);
@@ -50,7 +39,7 @@ public class HealthTests : GameTest
 	[Fact]
 	public void CountDownEndsThePlayersGameWhenTimeCutRunsOut()
 	{
-		addHealthAndScoreSC me = player();
+		addHealthAndScoreSC me = player(control);
 		me.countDown = true;
 		me.timeCut = 1f;
 		Engine.Run(0.96f);
