@@ -8,7 +8,6 @@ using UnityEngine;
 /// </summary>
 public class MovingJoystick
 {
-	public Vector2 joystickAxis;
 }
 
 /// <summary>
@@ -33,7 +32,7 @@ public class EasyJoystick : MonoBehaviour
 		JoystickAxis = axis;
 		if (On_JoystickTouchStart != null)
 		{
-			On_JoystickTouchStart(new MovingJoystick { joystickAxis = axis });
+			On_JoystickTouchStart(new MovingJoystick());
 		}
 	}
 

@@ -61,10 +61,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
-
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	/// <summary>
@@ -100,7 +97,6 @@ namespace UnityEngine
 					{
 						hitInfo.collider = col;
 						hitInfo.distance = distance;
-						hitInfo.point = origin + d * distance;
 					}
 				}
 			}
