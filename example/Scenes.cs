@@ -83,6 +83,10 @@ public static class Scenes
 		gun.rootAnim = gun.rootMotion = body;
 		body.testis1Script = gun;
 		gun.machineGun3d = child(new GameObject("MachineGun3d"), gun.gameObject).AddComponent<effectsSC>();
+		for (int i = 1; i <= 15; i++)
+		{
+			set(gun, "rif" + i + "_3d", child(new GameObject("rif" + i), gun.machineGun3d.gameObject));
+		}
 		gun.barrelEnd = child(new GameObject("BarrelEnd"), gun.gameObject).transform;
 		gun.Scope = new GameObject("Scope").AddComponent<UISprite>();
 		gun.Scope.enabled = false;

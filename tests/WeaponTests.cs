@@ -119,6 +119,7 @@ public class WeaponTests : GameTest
 	[Fact]
 	public void ScopeReachZoomAndFieldOfView()
 	{
+		PlayerPrefs.SetInt("sixPack", 2);
 		play();
 		addHealthAndScoreSC far = Scenes.buildZombie();
 		far.transform.position = new Vector3(0f, 0f, 500f);
@@ -127,8 +128,9 @@ public class WeaponTests : GameTest
 		shots(0.2f);
 		Assert.Equal(100f, far.currHealth, 0);
 
+		Assert.True(gun.rif2_3d.activeInHierarchy);
 		gun.scopeButton();
-		Assert.False(gun.machineGun3d.gameObject.activeSelf);
+		Assert.False(gun.rif2_3d.activeInHierarchy);
 		Assert.True(gun.zoom.activeSelf);
 		Assert.True(gun.Scope.enabled);
 		Assert.Equal("Rifel", tesits1.view);
@@ -138,7 +140,7 @@ public class WeaponTests : GameTest
 		Assert.InRange(Camera.main.fieldOfView, 30f, 45f);
 
 		gun.scopeButton();
-		Assert.True(gun.machineGun3d.gameObject.activeSelf);
+		Assert.True(gun.rif2_3d.activeInHierarchy);
 		Assert.False(gun.zoom.activeSelf);
 		Assert.Equal("Scope", tesits1.view);
 		gun.fireButEasy.Release();
