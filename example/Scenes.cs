@@ -50,9 +50,9 @@ public static class Scenes
 
 	/// <summary>
 	/// A level: levelControlSC with the level's script, a flat terrain, the score labels, the
-	/// player with the camera, the gun and its bullets, and a zombie prefab with spawn points in
-	/// the player's line of fire. Levels 1 and 2 share one scene whose two scripts levelControlSC
-	/// enables by TempLevel.
+	/// player with the cameras, the gun, its bullets and the player's health, and a zombie prefab
+	/// with spawn points in the player's line of fire. Levels 1 and 2 share one scene whose two
+	/// scripts levelControlSC enables by TempLevel.
 	/// </summary>
 	public static levelControlSC buildLevel(int number)
 	{
@@ -77,7 +77,7 @@ public static class Scenes
 		bull.cameraObj = inCam;
 		fill(bull);
 
-		tesits1 gun = child(new GameObject("Gun"), inCam).AddComponent<tesits1>();
+		tesits1 gun = child(new GameObject("Gun"), player).AddComponent<tesits1>();
 		gun.InCam = inCam;
 		gun.OutCam = outCam;
 		gun.rootAnim = gun.rootMotion = body;
@@ -115,6 +115,12 @@ public static class Scenes
 		control.level1 = levelObject.GetComponent<level1SC>();
 		control.level2 = levelObject.GetComponent<Level2SC>();
 		fill(control);
+
+		addHealthAndScoreSC health = player.AddComponent<addHealthAndScoreSC>();
+		health.rootMoAnim = body;
+		health.levControl = control;
+		health.countDown = false;
+		fill(health);
 		return control;
 	}
 

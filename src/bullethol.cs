@@ -43,7 +43,7 @@ public class bullethol : MonoBehaviour {
 
 	/// <summary>
 	/// A collider tagged head kills at once with the head-shot death; any other hit takes the damage,
-	/// and a zombie also plays its hit.
+	/// and a zombie still alive also plays its hit.
 	/// </summary>
 	void shoot()
 	{
@@ -65,7 +65,7 @@ public class bullethol : MonoBehaviour {
 		else
 		{
 			target.addSubHealth(-damage);
-			if(target.enemyMode == addHealthAndScoreSC.EnemyMode.Zombie)
+			if(target.enemyMode == addHealthAndScoreSC.EnemyMode.Zombie && target.currHealth > 0)
 			{
 				target.hitAn();
 			}

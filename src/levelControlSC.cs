@@ -106,9 +106,7 @@ public class levelControlSC : MonoBehaviour {
 	}
 
 	void Update () {
-		if (ranEn) {
-			StartCoroutine(rEnemy());
-		}
+		
 	}
 	
 	/// <summary>

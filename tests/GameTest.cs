@@ -59,17 +59,26 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// Opens the main menu as the start does, lets the player pick there and starts the level
+	/// picked.
+	/// </summary>
+	protected static levelControlSC fromMenu(Action<MenuSC> pick)
+	{
+		Engine.levelLoaded += Scenes.build;
+		Application.LoadLevel(0);
+		Engine.Run(0.06f);
+		pick(Scenes.menu);
+		Scenes.menu.StartMyLevelNow();
+		Engine.Run(0.04f);
+		return Scenes.level;
+	}
+
+	/// <summary>
 	/// The player's health and score on the Shooter of a level scene.
 	/// </summary>
-	protected static addHealthAndScoreSC player(levelControlSC control)
+	protected static addHealthAndScoreSC player()
 	{
-		RootMotionCharacter body = GameObject.FindGameObjectWithTag("Shooter").GetComponent<RootMotionCharacter>();
-		addHealthAndScoreSC health = body.gameObject.AddComponent<addHealthAndScoreSC>();
-		health.rootMoAnim = body;
-		health.levControl = control;
-		health.countDown = false;
-		Scenes.fill(health);
-		return health;
+		return GameObject.FindGameObjectWithTag("Shooter").GetComponent<addHealthAndScoreSC>();
 	}
 
 	/// <summary>

@@ -14,7 +14,7 @@ public class HealthTests : GameTest
 	[Fact]
 	public void J13_HealthDeathAndScore()
 	{
-		addHealthAndScoreSC me = player(control);
+		addHealthAndScoreSC me = player();
 		Engine.Frame();
 		float start = me.currHealth;
 		me.addSubHealth(-20f);
@@ -39,7 +39,7 @@ public class HealthTests : GameTest
 	[Fact]
 	public void CountDownEndsThePlayersGameWhenTimeCutRunsOut()
 	{
-		addHealthAndScoreSC me = player(control);
+		addHealthAndScoreSC me = player();
 		me.countDown = true;
 		me.timeCut = 1f;
 		Engine.Run(0.96f);

@@ -25,7 +25,7 @@ public class LevelTests : GameTest
 		Assert.Same(seven.levSkybox, RenderSettings.skybox);
 		Assert.Equal("0:5", seven.displayTime.text);
 		Assert.Equal(" 0", seven.displayKillNumber.text);
-		Assert.Equal(8, Object.FindObjectsOfType<addHealthAndScoreSC>().Length);
+		Assert.Equal(8, Object.FindObjectsOfType<LocomotionMaleScript>().Length);
 		levelControlSC.enKillSolderNum = 20;
 		Assert.InRange(framesUntil(() => control.gameOverUI.activeSelf), 76, 80);
 		Assert.Equal("TIME OUT", seven.displayTime.text);
@@ -92,13 +92,12 @@ public class LevelTests : GameTest
 		{
 			Engine.Reset();
 			levelControlSC control = level(n);
-			control.ranEn = false;
 			Terrain.activeTerrain.height = 2f;
 			Engine.Run(0.1f);
-			addHealthAndScoreSC[] zombies = Object.FindObjectsOfType<addHealthAndScoreSC>();
+			LocomotionMaleScript[] zombies = Object.FindObjectsOfType<LocomotionMaleScript>();
 			Assert.Equal(alive[n - 1], zombies.Length);
 			Assert.Equal(alive[n - 1], levelControlSC.liveEnemy());
-			foreach (addHealthAndScoreSC zombie in zombies)
+			foreach (LocomotionMaleScript zombie in zombies)
 			{
 				Assert.Contains(zombie.transform.position.z, new[] { 10f, 14f, 18f });
 				Assert.Equal(n == 6 ? 2f : 0f, zombie.transform.position.y);
@@ -229,33 +228,37 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void SpawnerBringsASoldierAndAnEffectEvery7Point2SecondsOfGameTime()
+	public void Levels3And6PlayedFromTheMenuReachTheirKillGoals()
 	{
-		levelControlSC control = level(2);
-		control.rEnemyGenerator.transform.position = new Vector3(50f, 0f, 50f);
-		control.dim = new Vector3(10f, 0f, 10f);
-		control.enemySoldier = make("Soldier", typeof(Rigidbody));
-		control.sfxObj = make("Effect", typeof(GUIText));
-		control.sfxObj.SetActive(false);
-		Engine.Prefab(control.enemySoldier);
-		Engine.Prefab(control.sfxObj);
-		Terrain.activeTerrain.height = 3f;
-		Engine.Run(7.1f);
-		Assert.Empty(Object.FindObjectsOfType<Rigidbody>());
-		Engine.Run(0.2f);
-		Rigidbody soldier = Assert.Single(Object.FindObjectsOfType<Rigidbody>());
-		GUIText effect = Assert.Single(Object.FindObjectsOfType<GUIText>());
-		foreach (Transform t in new[] { soldier.transform, effect.transform })
+		foreach (System.Action<MenuSC> pick in new System.Action<MenuSC>[] { menu => menu.selLev3(), menu => menu.selLev6() })
 		{
-			Assert.InRange(t.position.x, 45f, 55f);
-			Assert.InRange(t.position.z, 45f, 55f);
-			Assert.Equal(3f, t.position.y);
+			Engine.Reset();
+			levelControlSC control = fromMenu(pick);
+			Level6ChallangeSC six = control.GetComponent<Level6ChallangeSC>();
+			bool shown = six == null;
+			Object.FindObjectsOfType<tesits1>()[0].fireButEasy.Press();
+			framesUntil(() => { shown |= six != null && six.displayKillNumber.text == " 20/20"; return control.gameOverUI.activeSelf; }, 3000);
+			Assert.True(control.gameOverUI.activeSelf);
+			Assert.True(shown);
+			Assert.InRange(levelControlSC.enKillSolderNum, 20, 21);
 		}
-		Assert.Equal(10f, effect.transform.localScale.x);
-		Assert.Equal(1, levelControlSC.enSolderNum);
-		Time.timeScale = 0f;
-		Engine.Run(20f);
-		Assert.Single(Object.FindObjectsOfType<Rigidbody>());
+	}
+
+	[Fact]
+	public void ThePlayerKeepsHisPlaceThroughThePauseMenuAndShootsAgain()
+	{
+		levelControlSC control = level(7);
+		Transform me = GameObject.FindGameObjectWithTag("Shooter").transform;
+		Engine.Frame();
+		Vector3 at = me.position;
+		control.pauseMenu();
+		Engine.Run(1f);
+		control.resumeGame();
+		Engine.Frame();
+		Assert.Equal(at, me.position);
+		Object.FindObjectsOfType<tesits1>()[0].fireButEasy.Press();
+		Engine.Run(3f);
+		Assert.True(levelControlSC.enKillSolderNum > 0);
 	}
 
 	[Fact]

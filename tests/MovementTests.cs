@@ -69,15 +69,18 @@ public class MovementTests : GameTest
 	}
 
 	[Fact]
-	public void AFollowingEnemyDrainsTheShooterOnceNear()
+	public void AFollowingEnemyDrainsTheShooterOnceNearUntilTheGameEnds()
 	{
-		addHealthAndScoreSC me = player(control);
+		addHealthAndScoreSC me = player();
 		RootMotionCharacter walker = human(new Vector3(0f, 0f, 12f)).rootMoAnim;
 		walker.enemyMode = EnemyMode.enemy_Follow;
 		Engine.Run(0.5f);
-		Assert.True(me.currHealth > 100f);
-		Assert.InRange(framesUntil(() => me.currHealth < 99f), 1, 499);
+		Assert.Equal("100", me.healthState.text);
+		Assert.InRange(framesUntil(() => me.healthState.text == "98"), 1, 499);
 		Assert.InRange(walker.transform.position.z, 0f, 3.2f);
+		walker.zombiHealthDown = -300f;
+		Engine.Run(0.04f);
+		Assert.True(control.gameOverUI.activeSelf);
 	}
 
 	[Fact]

@@ -163,15 +163,33 @@ public class WeaponTests : GameTest
 	}
 
 	[Fact]
-	public void TheOutsideViewUsesTheOtherCamera()
+	public void TheOutsideViewUsesTheOtherCameraAndShoots()
 	{
-		PlayerPrefs.SetInt("ModeViwe", 1);
-		play();
-		Engine.Frame();
+		fromMenu(menu => { menu.modeOut(); menu.selLev7(); });
+		gun = Object.FindObjectsOfType<tesits1>()[0];
+		bull = GameObject.FindGameObjectWithTag("bullfire").GetComponent<bullethol>();
 		Assert.True(gun.OutCam.activeSelf);
 		Assert.False(gun.InCam.activeSelf);
 		Assert.Same(gun.OutCam.GetComponent<Camera>(), gun.wayPointS.Camera);
 		Assert.Equal("Mobile/Unlit (Supports Lightmap)", gun.LodSkin.material.shader.name);
+		Assert.Equal("200/0", gun.ammo_Label.text);
+		gun.fireButEasy.Press();
+		Assert.InRange(shots(3f), 15, 16);
+		Assert.StartsWith("18", gun.ammo_Label.text);
+		Assert.True(levelControlSC.enKillSolderNum > 0);
+	}
+
+	[Fact]
+	public void AZombieShotDeadPlaysNoMoreHits()
+	{
+		play();
+		addHealthAndScoreSC zombie = Scenes.buildZombie();
+		zombie.transform.position = new Vector3(0f, 0f, 20f);
+		Engine.Frame();
+		gun.fireButEasy.Press();
+		Assert.InRange(shots(1.4f), 7, 8);
+		Assert.Equal(1, levelControlSC.enKillSolderNum);
+		Assert.Equal("dead", zombie.GetComponent<Animator>().state);
 	}
 
 	[Fact]
@@ -189,8 +207,8 @@ public class WeaponTests : GameTest
 		Assert.Equal(1, levelControlSC.enKillSolderNum);
 		Assert.InRange(int.Parse(enemy.totalScore.text), 4500, 5499);
 		Engine.Run(2.4f);
-		Assert.Single(Object.FindObjectsOfType<addHealthAndScoreSC>());
+		Assert.Contains(enemy, Object.FindObjectsOfType<addHealthAndScoreSC>());
 		Engine.Run(0.2f);
-		Assert.Empty(Object.FindObjectsOfType<addHealthAndScoreSC>());
+		Assert.DoesNotContain(enemy, Object.FindObjectsOfType<addHealthAndScoreSC>());
 	}
 }

@@ -359,11 +359,19 @@ namespace UnityEngine
 
 		public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
 
+		/// <summary>
+		/// A position that is not finite is refused with a log line, and the old one kept.
+		/// </summary>
 		public Vector3 position
 		{
 			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * Vector3.Scale(parentTransform.lossyScale, localPosition); }
 			set
 			{
+				if (!float.IsFinite(value.x) || !float.IsFinite(value.y) || !float.IsFinite(value.z))
+				{
+					Debug.Log("transform.position assign attempt for '" + name + "' is not valid. Input position is { " + value.x + ", " + value.y + ", " + value.z + " }.");
+					return;
+				}
 				if (parentTransform == null)
 				{
 					localPosition = value;
