@@ -9,11 +9,12 @@ public class WeaponTests : GameTest
 	bullethol bull;
 
 	/// <summary>
-	/// Level 5's scene, which spawns nothing: the player with the gun looking down +z.
+	/// Level 5's scene unless another is given; level 5 spawns nothing: the player with the gun
+	/// looking down +z.
 	/// </summary>
-	void play()
+	void play(levelControlSC level = null)
 	{
-		control = Scenes.buildLevel(5);
+		control = level ?? Scenes.buildLevel(5);
 		gun = Object.FindObjectsOfType<tesits1>()[0];
 		bull = GameObject.FindGameObjectWithTag("bullfire").GetComponent<bullethol>();
 	}
@@ -165,9 +166,7 @@ public class WeaponTests : GameTest
 	[Fact]
 	public void TheOutsideViewUsesTheOtherCameraAndShoots()
 	{
-		fromMenu(menu => { menu.modeOut(); menu.selLev7(); });
-		gun = Object.FindObjectsOfType<tesits1>()[0];
-		bull = GameObject.FindGameObjectWithTag("bullfire").GetComponent<bullethol>();
+		play(fromMenu(menu => { menu.modeOut(); menu.selLev7(); }));
 		Assert.True(gun.OutCam.activeSelf);
 		Assert.False(gun.InCam.activeSelf);
 		Assert.Same(gun.OutCam.GetComponent<Camera>(), gun.wayPointS.Camera);
