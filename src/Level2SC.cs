@@ -46,8 +46,8 @@ public class Level2SC : MonoBehaviour {
 		
 		if(clocked&&curTime<=0&&Time.timeScale>0.5f)
 		{
-			// Every level writes the same key and value on timeout.
-			PlayerPrefs.SetInt("unlocledLevel",3);
+			// The stored unlock only rises: a timeout never locks a level again.
+			PlayerPrefs.SetInt("unlocledLevel",Mathf.Max(PlayerPrefs.GetInt("unlocledLevel"),3));
 			displayTime.text="TIME OUT";
 			GetComponent<levelControlSC>().launchGameOverMenu();
 			Debug.Log("END MISSION:TIMEOUT");
@@ -83,7 +83,7 @@ public class Level2SC : MonoBehaviour {
 	/// </summary>
 	public int secCon(float temp)
 	{
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{
@@ -96,7 +96,7 @@ public class Level2SC : MonoBehaviour {
 	public int minCon(float temp)
 	{
 		int t=0;
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{

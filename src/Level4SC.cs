@@ -60,7 +60,7 @@ public class Level4SC : MonoBehaviour {
 		
 		if(clocked&&curTime<=0&&Time.timeScale>0.5f)
 		{
-			PlayerPrefs.SetInt("unlocledLevel",3);
+			PlayerPrefs.SetInt("unlocledLevel",Mathf.Max(PlayerPrefs.GetInt("unlocledLevel"),3));
 			displayTime.text="TIME OUT";
 			GetComponent<levelControlSC>().launchGameOverMenu();
 			Debug.Log("END MISSION:TIMEOUT");
@@ -122,7 +122,7 @@ public class Level4SC : MonoBehaviour {
 
 	public int secCon(float temp)
 	{
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{
@@ -135,7 +135,7 @@ public class Level4SC : MonoBehaviour {
 	public int minCon(float temp)
 	{
 		int t=0;
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{

@@ -55,7 +55,7 @@ public class Level5SC : MonoBehaviour {
 		
 		if(clocked&&curTime<=0&&Time.timeScale>0.5f)
 		{
-			PlayerPrefs.SetInt("unlocledLevel",3);
+			PlayerPrefs.SetInt("unlocledLevel",Mathf.Max(PlayerPrefs.GetInt("unlocledLevel"),3));
 			displayTime.text="TIME OUT";
 			GetComponent<levelControlSC>().launchGameOverMenu();
 			Debug.Log("END MISSION:TIMEOUT");
@@ -92,7 +92,7 @@ public class Level5SC : MonoBehaviour {
 
 	public int secCon(float temp)
 	{
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{
@@ -105,7 +105,7 @@ public class Level5SC : MonoBehaviour {
 	public int minCon(float temp)
 	{
 		int t=0;
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{

@@ -64,7 +64,7 @@ public class Level6ChallangeSC : MonoBehaviour {
 
 		displayTime.text = minCon(curTime) + ":" + secCon(curTime);
 		if(clocked && (curTime <= 0 && (Time.timeScale > 0.5f))){
-			PlayerPrefs.SetInt("unlocledLevel",7);
+			PlayerPrefs.SetInt("unlocledLevel",Mathf.Max(PlayerPrefs.GetInt("unlocledLevel"),7));
 			displayTime.text = "TIME OUT";
 			GetComponent<levelControlSC>().launchGameOverMenu();
 			Debug.Log("END MISSION:TIMEOUT");
@@ -147,7 +147,7 @@ public class Level6ChallangeSC : MonoBehaviour {
 	/// </summary>
 	public int secCon(float temp){
 		int v = 0;
-		if(temp>60){
+		if(temp>=60){
 			while(temp>=60){
 				temp = temp- 60;
 			}
@@ -161,7 +161,7 @@ public class Level6ChallangeSC : MonoBehaviour {
 	
 	public int minCon(float temp){
 		int v = 0;
-		if(temp>60){
+		if(temp>=60){
 			while(temp>=60){
 				temp = temp- 60;
 				v = v+1;

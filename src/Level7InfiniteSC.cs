@@ -61,8 +61,8 @@ public class Level7InfiniteSC : MonoBehaviour {
 		
 		displayTime.text = minCon(curTime) + ":" + secCon(curTime);
 		if(clocked && (curTime <= 0 && (Time.timeScale > 0.5f))){
-			// Every timeout, including one forced by gameOver, stores level 1 as unlocked.
-			PlayerPrefs.SetInt("unlocledLevel",1);
+			// Every timeout, including one forced by gameOver, keeps at least level 1 unlocked.
+			PlayerPrefs.SetInt("unlocledLevel",Mathf.Max(PlayerPrefs.GetInt("unlocledLevel"),1));
 			displayTime.text = "TIME OUT";
 			GetComponent<levelControlSC>().launchGameOverMenu();
 			Debug.Log("END MISSION:TIMEOUT");
@@ -129,7 +129,7 @@ public class Level7InfiniteSC : MonoBehaviour {
 	
 	public int secCon(float temp){
 		int v = 0;
-		if(temp>60){
+		if(temp>=60){
 			while(temp>=60){
 				temp = temp- 60;
 			}
@@ -143,7 +143,7 @@ public class Level7InfiniteSC : MonoBehaviour {
 	
 	public int minCon(float temp){
 		int v = 0;
-		if(temp>60){
+		if(temp>=60){
 			while(temp>=60){
 				temp = temp- 60;
 				v = v+1;

@@ -146,6 +146,8 @@ public class MenuGPS : MonoBehaviour {
 	}
 
 	void ActionConnectionResultReceived(GooglePlayConnectionResult result){
+		// Unsubscribes first, so each Connect call is handled once.
+		GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
 		if (result.IsSuccess) {
 			Debug.Log("Connected!");
 		} else {
@@ -154,5 +156,12 @@ public class MenuGPS : MonoBehaviour {
 	}
 
 	void Update(){
+	}
+
+	void OnDestroy(){
+		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialLoaded -= OnInterstisialsLoaded;
+		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialOpened -= OnInterstisialsOpen;
+		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialClosed -= OnInterstisialsClosed;
+		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialLeftApplication -= OnInterstisialsLeftApplication;
 	}
 }

@@ -38,6 +38,12 @@ public class MoveAroundSC : MonoBehaviour
 		EasyJoystick.On_JoystickTouchUp += On_JoystickTouchUp;
 		EasyTouch.On_Swipe += On_Swipe;
 	}
+	void OnDisable()
+	{
+		EasyJoystick.On_JoystickTouchStart -= On_JoystickTouchStart;
+		EasyJoystick.On_JoystickTouchUp -= On_JoystickTouchUp;
+		EasyTouch.On_Swipe -= On_Swipe;
+	}
 	void On_JoystickTouchStart(MovingJoystick Move)
 	{
 

@@ -282,9 +282,9 @@ public partial class RootMotionCharacter : MonoBehaviour
 								GetComponent<Animation> ().Blend ("walk_forward", targetMovementWeight*(throttle*0), 0.5f);
 								GetComponent<Animation> ().Blend ("run_forward", targetMovementWeight*throttle*0, 0.5f);
 						} else if (throttle > 0) {
-								// Run weight follows joystick deflection; the throttle magnitude
-								// is not used here.
-								GetComponent<Animation> ().Blend ("run_forward", myJoystick.JoystickAxis.y, 0.5f);
+								// A player's run weight follows joystick deflection, not the
+								// throttle magnitude; an enemy has no stick and runs at its throttle.
+								GetComponent<Animation> ().Blend ("run_forward", playerMode == PlayerMode.Enemy ? throttle : myJoystick.JoystickAxis.y, 0.5f);
 				
 				}
 				if(throttle < 0){
@@ -315,6 +315,10 @@ public partial class RootMotionCharacter : MonoBehaviour
 				// evaluated.
 				computer.ComputeRootMotion ();
 			relo = GetComponent<Animation> ().IsPlaying ("reloading");
+				// Paused at timeScale 0: no frame time to turn the motion into a velocity.
+				if (Time.deltaTime == 0) {
+						return;
+				}
 				// Apply motion deltas to character controller.
 				if (throttle >= 0) {
 						// deltaPosition is a local per-frame offset, but SimpleMove takes a

@@ -94,6 +94,10 @@ public class RootMotionCharacter1 : MonoBehaviour
 		// SimpleMove takes a velocity, so the per-frame delta computed here is divided by the
 		// frame time.
 		computer.ComputeRootMotion ();
+		// Paused at timeScale 0: no frame time to turn the motion into a velocity.
+		if (Time.deltaTime == 0) {
+			return;
+		}
 		// Apply motion deltas to character controller.
 		character.SimpleMove (transform.TransformDirection (computer.deltaPosition) / Time.deltaTime);
 		

@@ -148,10 +148,10 @@ public class addHealthAndScoreSC : MonoBehaviour
             deadflag = true;
             playerDeadProtocol();
         }
-        else if (currHealth<=100.0f)
+        else if (currHealth<=100.0f && !deadflag)
         {
-            // Regeneration happens every frame, so at 60 fps and timeScale 1 an enemy regains 15
-            // health a second and the player 7.5.
+            // Regeneration happens every frame until death, so at 60 fps and timeScale 1 an enemy
+            // regains 15 health a second and the player 7.5.
             addSubHealth(0.25f);
         }
     }

@@ -50,7 +50,7 @@ public class level1SC : MonoBehaviour {
 		// menu here.
 		if(Time.timeScale >0.5f){
 			if(clocked && curTime <= 0){
-				PlayerPrefs.SetInt("unlocledLevel",2);
+				PlayerPrefs.SetInt("unlocledLevel",Mathf.Max(PlayerPrefs.GetInt("unlocledLevel"),2));
 				displayTime.text = "TIME OUT";
 				GetComponent<levelControlSC>().launchGameOverMenu();
 				Debug.Log("END MISSION:TIMEOUT");
@@ -79,7 +79,7 @@ public class level1SC : MonoBehaviour {
 	public int secCon(float temp)
 	{
 		int v = 0;
-		if(temp>60){
+		if(temp>=60){
 			while(temp>=60){
 				temp = temp- 60;
 			}
@@ -94,7 +94,7 @@ public class level1SC : MonoBehaviour {
 	public int minCon(float temp)
 	{
 		int v = 0;
-		if(temp>60)
+		if(temp>=60)
 		{
 			while(temp>=60)
 			{

@@ -66,8 +66,8 @@ public class levelControlSC : MonoBehaviour {
 		  "Open", (long)PlayerPrefs.GetInt("AdOpen"),"screen","Over");
 		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:Ads_Stat_Click", "Ads_Stat_Click: " + PlayerPrefs.GetInt ("AdClick"),
 		  "Click",(long)PlayerPrefs.GetInt("AdClick"),"screen","Over");
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:Ads_Stat_Click", "Ads_Stat_Close: " + PlayerPrefs.GetInt ("AdClose"), 
-		  "Click",(long)PlayerPrefs.GetInt("AdClose"),"screen","Over");
+		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:Ads_Stat_Close", "Ads_Stat_Close: " + PlayerPrefs.GetInt ("AdClose"), 
+		  "Close",(long)PlayerPrefs.GetInt("AdClose"),"screen","Over");
 		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:ViewMode", "ModeViwe: " + PlayerPrefs.GetInt ("ModeViwe"), 
 		  "In/Out",(long)PlayerPrefs.GetInt("ModeViwe"),"screen","Over");
 		

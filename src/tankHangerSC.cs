@@ -96,7 +96,7 @@ public class tankHangerSC : MonoBehaviour
 		PlayerPrefs.SetInt("TankSelect", 2);
 		// Each tank shows Unlocked only when unlocledTank reaches its threshold. TankSelect is
 		// stored even when the tank is locked.
-		if (PlayerPrefs.GetInt("unlocledTank") >= 3)
+		if (PlayerPrefs.GetInt("unlocledTank") >= 2)
 		{
 			tankStatus.text = "Unlocked";
 		}
@@ -112,7 +112,7 @@ public class tankHangerSC : MonoBehaviour
 		MachineGunTog.value = true;
 		MachineGunObj.SetActive(true);
 		PlayerPrefs.SetInt("TankSelect", 3);
-		if (PlayerPrefs.GetInt("unlocledTank") >= 4)
+		if (PlayerPrefs.GetInt("unlocledTank") >= 3)
 		{
 			tankStatus.text = "Unlocked";
 		}
@@ -140,7 +140,7 @@ public class tankHangerSC : MonoBehaviour
 		SkorVzTog.value = true;
 		SkorVzObj.SetActive(true);
 		PlayerPrefs.SetInt("TankSelect", 5);
-		if (PlayerPrefs.GetInt("unlocledTank") >= 4)
+		if (PlayerPrefs.GetInt("unlocledTank") >= 5)
 		{
 			tankStatus.text = "Unlocked";
 		}
@@ -210,6 +210,7 @@ public class tankHangerSC : MonoBehaviour
 		M4A1Obj.SetActive(false);
 		SkorVzObj.SetActive(false);
 		MachineGunObj.SetActive(false);
+		RockObj.SetActive(false);
 	}
 
 

@@ -52,11 +52,12 @@ public class tesits1: MonoBehaviour {
     public WaypointSystem wayPointS;
 
     /// <summary>
-    /// Spawns the rif16_3d prefab at the barrel end; it only does so while slot 3 is selected.
+    /// Spawns the rif16_3d prefab at the barrel end; it only does so while slot 3 is selected and
+    /// has a grenade left.
     /// </summary>
     public void granadeThrow() 
 	{
-		if (weaponType_sel == 3) 
+		if (weaponType_sel == 3 && rif3_M_ammo > 0) 
 		{
 			Instantiate (rif16_3d, barrelEnd.position, barrelEnd.rotation);
 		}
@@ -231,7 +232,9 @@ public class tesits1: MonoBehaviour {
 		myChange = 1;
 		mySelectWeopon = PlayerPrefs.GetInt("sixPack");
 		nextWeapon();
-		if(string.Compare(PlayerPrefs.GetString("SelectWeopon"),"rif1") == 0  )
+		// Awake always stores rif1, so it only stands in while nextWeapon showed no gun and left
+		// myChange set.
+		if(myChange == 1 && string.Compare(PlayerPrefs.GetString("SelectWeopon"),"rif1") == 0  )
 		{
 			
 			rif1_3d.SetActive(true);
@@ -593,7 +596,6 @@ public class tesits1: MonoBehaviour {
 			bull.weaponSelection = 2;
 			
 			mySelectWeopon = weaponType_2;
-			rif2_M_ammo --;
 			rif_ammo = rif2_M_ammo%rif2_M_Len;
 			ammo_Slider.value = ((float)rif_ammo/(float)rif2_M_Len);
 			ammo_Label.text = "" + rif_ammo + "/" + (rif2_M_ammo-rif_ammo);

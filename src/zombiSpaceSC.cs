@@ -28,6 +28,9 @@ public class zombiSpaceSC : MonoBehaviour {
     public float timers = 5f;
 
     public float temp;
+
+    // Spawn coroutines still waiting, the entry burst's included.
+    int pending;
 	
 
     void Update()
@@ -52,6 +55,7 @@ public class zombiSpaceSC : MonoBehaviour {
     IEnumerator rEnemy(float times)
     {
         ranEn = false;
+        pending++;
         yield return new WaitForSeconds(times);
         // Random point within ±dim/2 of the generator on x and z, then lifted to the sampled
         // terrain height.
@@ -68,7 +72,8 @@ public class zombiSpaceSC : MonoBehaviour {
 
         fs.SetActive(true);
 
-        ranEn = true;
+        pending--;
+        ranEn = pending == 0;
     }
 
     void gEnemy()

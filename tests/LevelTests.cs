@@ -45,10 +45,11 @@ public class LevelTests : GameTest
 	[Fact]
 	public void ClockedLevelsTimeOutWithTheirUnlockAndStandWhilePaused()
 	{
-		int[] unlocks = { 2, 3, 3, 3, 3, 7, 1 };
+		int[] unlocks = { 3, 3, 3, 3, 3, 7, 3 };
 		for (int n = 1; n <= 7; n++)
 		{
 			Engine.Reset();
+			PlayerPrefs.SetInt("unlocledLevel", 3);
 			levelControlSC control = level(n);
 			dynamic m = mission(control, n);
 			m.clocked = true;
@@ -256,6 +257,7 @@ public class LevelTests : GameTest
 		control.resumeGame();
 		Engine.Frame();
 		Assert.Equal(at, me.position);
+		Assert.DoesNotContain("assign attempt", printed.ToString());
 		Object.FindObjectsOfType<tesits1>()[0].fireButEasy.Press();
 		Engine.Run(3f);
 		Assert.True(levelControlSC.enKillSolderNum > 0);

@@ -50,7 +50,9 @@ public class MovementTests : GameTest
 		walker.way_point = new[] { new GameObject("A").transform, new GameObject("B").transform };
 		walker.way_point[0].position = new Vector3(20f, 0f, -30f);
 		walker.way_point[1].position = new Vector3(20f, 0f, 30f);
+		walker.myJoystick = null;
 		Engine.Run(1f);
+		Assert.Equal(1f, walker.GetComponent<Animation>()["run_forward"].weight);
 		Assert.Equal(0f, walker.bulletHole.fireraterpm);
 		Assert.InRange(walker.transform.position.z, 2.5f, 7.5f);
 		Assert.InRange(framesUntil(() => walker.enemyMode == EnemyMode.enemy_Idle, 1500), 1, 1499);
@@ -145,6 +147,9 @@ public class MovementTests : GameTest
 		walker.mode = MovementMode1.ZombieWalk;
 		Engine.Frame();
 		Assert.Equal(1f, clips["zombiewalk"].weight);
+		Time.timeScale = 0f;
+		Engine.Frame();
+		Assert.DoesNotContain("assign attempt", printed.ToString());
 	}
 
 	[Fact]
@@ -236,7 +241,7 @@ public class MovementTests : GameTest
 		Assert.Equal(new Vector3(10f, 1f, 10f), zone.dim);
 		Engine.Run(2.1f);
 		int spawned = Object.FindObjectsOfType<Rigidbody>().Length;
-		Assert.InRange(spawned, 4, 6);
+		Assert.Equal(4, spawned);
 		zone.gameObject.SendMessage("OnTriggerExit", shooter);
 		Engine.Run(2.1f);
 		spawned = Object.FindObjectsOfType<Rigidbody>().Length;

@@ -92,17 +92,25 @@ public class ShopTests : GameTest
 	{
 		tankHangerSC shop = hangar();
 		Engine.Frame();
-		PlayerPrefs.SetInt("unlocledTank", 3);
+		PlayerPrefs.SetInt("unlocledTank", 2);
 		shop.M4A1Select();
 		Assert.Equal("Unlocked", shop.tankStatus.text);
 		shop.MachineGunSelect();
 		Assert.Equal("Locked", shop.tankStatus.text);
+		PlayerPrefs.SetInt("unlocledTank", 3);
 		shop.SelectFinalTank();
 		Assert.True(shop.MachineGunObj.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt("TankSelect"));
+		Assert.Equal("Unlocked", shop.tankStatus.text);
+		shop.RockSelect();
+		shop.unSelectAll();
+		Assert.False(shop.RockObj.activeSelf);
 		PlayerPrefs.SetInt("TankSelect", 5);
 		shop.SelectFinalTank();
 		Assert.Equal(3, PlayerPrefs.GetInt("TankSelect"));
+		PlayerPrefs.SetInt("unlocledTank", 4);
+		shop.SkorVzSelect();
+		Assert.Equal("Locked", shop.tankStatus.text);
 		PlayerPrefs.SetInt("unlocledLevel", 0);
 		shop.launchLv3();
 		Assert.Equal("CanyonMySceneLv1", PlayerPrefs.GetString("loadThisLevel"));

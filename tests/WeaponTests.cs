@@ -43,7 +43,7 @@ public class WeaponTests : GameTest
 		Assert.Same(gun.InCam.GetComponent<Camera>(), gun.wayPointS.Camera);
 		Assert.Equal("Transparent/Diffuse", gun.LodSkin.material.shader.name);
 		Assert.True(gun.rif4_3d.activeSelf);
-		Assert.False(gun.rif5_3d.activeSelf);
+		Assert.False(gun.rif5_3d.activeSelf || gun.rif1_3d.activeSelf);
 		Assert.Equal("200/0", gun.ammo_Label.text);
 
 		gun.fireButEasy.Press();
@@ -53,7 +53,7 @@ public class WeaponTests : GameTest
 		Assert.InRange(zombie.currHealth, 75f, 76f);
 		Assert.Equal("hit", zombie.GetComponent<Animator>().state);
 		Assert.Equal(0, shots(0.02f));
-		Assert.InRange(shots(3f), 15, 16);
+		Assert.InRange(shots(3f), 27, 28);
 		gun.fireButEasy.Release();
 		Assert.Equal(0, shots(1f));
 	}
@@ -94,7 +94,7 @@ public class WeaponTests : GameTest
 		Engine.Frame();
 		Assert.True(gun.rif15_3d.activeSelf);
 		Assert.Equal(100f, bull.fireraterpm);
-		Assert.Equal("599/0", gun.ammo_Label.text);
+		Assert.Equal("600/0", gun.ammo_Label.text);
 		Assert.True(gun.weapon2Png.enabled);
 
 		gun.nextWeapon();
@@ -110,6 +110,11 @@ public class WeaponTests : GameTest
 		Assert.Equal(gun.barrelEnd.position, grenade.transform.position);
 		Assert.Equal("399/0", gun.ammo_Label.text);
 		Assert.False(bull.nade);
+		gun.fireButEasy.Release();
+		gun.rif3_M_ammo = 0;
+		gun.fireButEasy.Press();
+		Engine.Frame();
+		Assert.Single(Object.FindObjectsOfType<Rigidbody>());
 
 		gun.nextWeapon();
 		Assert.Equal(1, bull.weaponSelection);

@@ -81,7 +81,8 @@ namespace UnityEngine
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		/// <summary>
-		/// Switching an awoken object on calls OnEnable on its enabled scripts, children included.
+		/// Switching an awoken object on or off calls OnEnable or OnDisable on its enabled scripts,
+		/// children included.
 		/// </summary>
 		public void SetActive(bool value)
 		{
@@ -90,27 +91,27 @@ namespace UnityEngine
 				return;
 			}
 			active = value;
-			if (activeInHierarchy)
+			if (transform.parent == null || transform.parent.gameObject.activeInHierarchy)
 			{
-				enableTree(this);
+				enableTree(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
 
-		static void enableTree(GameObject go)
+		internal static void enableTree(GameObject go, string callback)
 		{
 			foreach (Component c in go.components.ToArray())
 			{
 				MonoBehaviour script = c as MonoBehaviour;
 				if (script != null && script.awoken && script.enabled)
 				{
-					Engine.call(script, "OnEnable");
+					Engine.call(script, callback);
 				}
 			}
 			foreach (Transform child in go.transform.children.ToArray())
 			{
 				if (child.gameObject.active)
 				{
-					enableTree(child.gameObject);
+					enableTree(child.gameObject, callback);
 				}
 			}
 		}
@@ -238,9 +239,9 @@ namespace UnityEngine
 				bool was = on;
 				on = value;
 				MonoBehaviour script = this as MonoBehaviour;
-				if (value && !was && script != null && script.awoken && gameObject.activeInHierarchy)
+				if (value != was && script != null && script.awoken && gameObject.activeInHierarchy)
 				{
-					Engine.call(script, "OnEnable");
+					Engine.call(script, value ? "OnEnable" : "OnDisable");
 				}
 			}
 		}
