@@ -16,24 +16,24 @@ public class MenuGPS : MonoBehaviour {
 	void Start(){
 		// An already initialised controller is reused, and its interstitial unit ID is replaced
 		// only when it differs.
-		if (SA_Singleton<AndroidAdMobController>.instance.IsInited) {
-			if (!SA_Singleton<AndroidAdMobController>.instance.InterstisialUnitId.Equals(InterstitialUnityId)) {
-				SA_Singleton<AndroidAdMobController>.instance.SetInterstisialsUnitID(InterstitialUnityId);
+		if (AndroidAdMobController.instance.IsInited) {
+			if (!AndroidAdMobController.instance.InterstisialUnitId.Equals(InterstitialUnityId)) {
+				AndroidAdMobController.instance.SetInterstisialsUnitID(InterstitialUnityId);
 			}
 		} else {
-			SA_Singleton<AndroidAdMobController>.instance.Init(InterstitialUnityId);
+			AndroidAdMobController.instance.Init(InterstitialUnityId);
 		}
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialLoaded += OnInterstisialsLoaded;
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialOpened += OnInterstisialsOpen;
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialClosed += OnInterstisialsClosed;
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialLeftApplication += OnInterstisialsLeftApplication;
+		AndroidAdMobController.instance.OnInterstitialLoaded += OnInterstisialsLoaded;
+		AndroidAdMobController.instance.OnInterstitialOpened += OnInterstisialsOpen;
+		AndroidAdMobController.instance.OnInterstitialClosed += OnInterstisialsClosed;
+		AndroidAdMobController.instance.OnInterstitialLeftApplication += OnInterstisialsLeftApplication;
 
-		SA_Singleton<AndroidGoogleAnalytics>.instance.StartTracking();
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SetTrackerID("YOUR_TRACKER_ID");
+		AndroidGoogleAnalytics.instance.StartTracking();
+		AndroidGoogleAnalytics.instance.SetTrackerID("YOUR_TRACKER_ID");
 		ShowAdd();
 		Debug.Log("Anlic Sent");
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendView("Main Menu: ZombieV_1");
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("ZombieV_1:MainMenu", "TotalPlay: " + PlayerPrefs.GetInt("TotalPlay"),
+		AndroidGoogleAnalytics.instance.SendView("Main Menu: ZombieV_1");
+		AndroidGoogleAnalytics.instance.SendEvent("ZombieV_1:MainMenu", "TotalPlay: " + PlayerPrefs.GetInt("TotalPlay"),
 		  "Started", (long)PlayerPrefs.GetInt("TotalPlay"), "screen", "main");
 	}
 
@@ -44,7 +44,7 @@ public class MenuGPS : MonoBehaviour {
 	}
 
 	public void ShowAdd(){
-		SA_Singleton<AndroidAdMobController>.instance.StartInterstitialAd();
+		AndroidAdMobController.instance.StartInterstitialAd();
 		adLoaded = "ad call";
 		Debug.Log("Ad showe call");
 	}
@@ -104,28 +104,28 @@ public class MenuGPS : MonoBehaviour {
 	public void startGooglePlayService(){
 		if (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED) {
 			GooglePlayManager.ActionLeaderboardsLoaded += OnLeaderBoardsLoaded;
-			SA_Singleton<GooglePlayManager>.Instance.LoadLeaderBoards();
-			SA_Singleton<GooglePlayManager>.Instance.SubmitScoreById("YOUR_LEADERBOARD_ID", PlayerPrefs.GetInt("highScore"));
-			SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardById("YOUR_LEADERBOARD_ID");
+			GooglePlayManager.Instance.LoadLeaderBoards();
+			GooglePlayManager.Instance.SubmitScoreById("YOUR_LEADERBOARD_ID", PlayerPrefs.GetInt("highScore"));
+			GooglePlayManager.Instance.ShowLeaderBoardById("YOUR_LEADERBOARD_ID");
 			Debug.Log("Connected to the GPlay");
 		} else {
 			GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
-			SA_Singleton<GooglePlayConnection>.Instance.Connect();
+			GooglePlayConnection.Instance.Connect();
 		}
-		SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
+		GooglePlayManager.Instance.ShowLeaderBoardsUI();
 	}
 
 	void OnLeaderBoardsLoaded(GooglePlayResult result){
 		// Unsubscribes first, so each LoadLeaderBoards call is handled once.
 		GooglePlayManager.ActionLeaderboardsLoaded -= OnLeaderBoardsLoaded;
 		if (result.IsSucceeded) {
-			if (SA_Singleton<GooglePlayManager>.Instance.GetLeaderBoard("YOUR_LEADERBOARD_ID") == null) {
+			if (GooglePlayManager.Instance.GetLeaderBoard("YOUR_LEADERBOARD_ID") == null) {
 				Debug.Log("Leader boards loadedYOUR_LEADERBOARD_ID  Lead:  not found in leader boards list");
 				return;
 			}
-			GPLeaderBoard leaderBoard = SA_Singleton<GooglePlayManager>.Instance.GetLeaderBoard("YOUR_LEADERBOARD_ID");
+			GPLeaderBoard leaderBoard = GooglePlayManager.Instance.GetLeaderBoard("YOUR_LEADERBOARD_ID");
 			long score = leaderBoard.GetCurrentPlayerScore(GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL).LongScore;
-			SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardsUI();
+			GooglePlayManager.Instance.ShowLeaderBoardsUI();
 			Debug.Log("YOUR_LEADERBOARD_ID :  score" + score.ToString());
 		} else {
 			AndroidMessage.Create("Leader-Boards Loaded error: ", result.Message);
@@ -141,7 +141,7 @@ public class MenuGPS : MonoBehaviour {
 			Debug.Log("Connected to the GPlay");
 		} else {
 			GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
-			SA_Singleton<GooglePlayConnection>.Instance.Connect();
+			GooglePlayConnection.Instance.Connect();
 		}
 	}
 
@@ -159,9 +159,9 @@ public class MenuGPS : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialLoaded -= OnInterstisialsLoaded;
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialOpened -= OnInterstisialsOpen;
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialClosed -= OnInterstisialsClosed;
-		SA_Singleton<AndroidAdMobController>.instance.OnInterstitialLeftApplication -= OnInterstisialsLeftApplication;
+		AndroidAdMobController.instance.OnInterstitialLoaded -= OnInterstisialsLoaded;
+		AndroidAdMobController.instance.OnInterstitialOpened -= OnInterstisialsOpen;
+		AndroidAdMobController.instance.OnInterstitialClosed -= OnInterstisialsClosed;
+		AndroidAdMobController.instance.OnInterstitialLeftApplication -= OnInterstisialsLeftApplication;
 	}
 }

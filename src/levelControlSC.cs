@@ -57,18 +57,18 @@ public class levelControlSC : MonoBehaviour {
 		
 		// The AdOpen, AdClick and AdClose counters reported below are incremented by the MenuGPS
 		// ad callbacks.
-		SA_Singleton<AndroidAdMobController>.instance.StartInterstitialAd ();
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1: " + Application.loadedLevelName, "gameEnd",
+		AndroidAdMobController.instance.StartInterstitialAd ();
+		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1: " + Application.loadedLevelName, "gameEnd",
 		                                                         "CurScore: " + PlayerPrefs.GetInt ("totalScore") + " /HScore: " + PlayerPrefs.GetInt ("highScore"));
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1", "Weapon: " + PlayerPrefs.GetInt("sixPack"), 
+		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1", "Weapon: " + PlayerPrefs.GetInt("sixPack"), 
 		                                                         "Weapon: " + PlayerPrefs.GetInt("sixPack"));
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:Ads_Stat_Open", "Ads_Stat_Open: " + PlayerPrefs.GetInt ("AdOpen"), 
+		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:Ads_Stat_Open", "Ads_Stat_Open: " + PlayerPrefs.GetInt ("AdOpen"), 
 		  "Open", (long)PlayerPrefs.GetInt("AdOpen"),"screen","Over");
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:Ads_Stat_Click", "Ads_Stat_Click: " + PlayerPrefs.GetInt ("AdClick"),
+		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:Ads_Stat_Click", "Ads_Stat_Click: " + PlayerPrefs.GetInt ("AdClick"),
 		  "Click",(long)PlayerPrefs.GetInt("AdClick"),"screen","Over");
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:Ads_Stat_Close", "Ads_Stat_Close: " + PlayerPrefs.GetInt ("AdClose"), 
+		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:Ads_Stat_Close", "Ads_Stat_Close: " + PlayerPrefs.GetInt ("AdClose"), 
 		  "Close",(long)PlayerPrefs.GetInt("AdClose"),"screen","Over");
-		SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent ("ZombieV_1:ViewMode", "ModeViwe: " + PlayerPrefs.GetInt ("ModeViwe"), 
+		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:ViewMode", "ModeViwe: " + PlayerPrefs.GetInt ("ModeViwe"), 
 		  "In/Out",(long)PlayerPrefs.GetInt("ModeViwe"),"screen","Over");
 		
 	}
@@ -158,7 +158,7 @@ public class levelControlSC : MonoBehaviour {
 		pauseMenuUI.SetActive(true);
 		// A timeScale of 0 also suspends the spawn coroutine's wait.
 		Time.timeScale = 0.0f;
-		SA_Singleton<AndroidAdMobController>.instance.StartInterstitialAd ();	
+		AndroidAdMobController.instance.StartInterstitialAd ();	
 	}
 
 	public void resumeGame(){
@@ -241,7 +241,7 @@ public class levelControlSC : MonoBehaviour {
 
 
 
-        SA_Singleton<AndroidGoogleAnalytics>.instance.SendView( "ZVSM_3D Lev: " + Application.loadedLevelName );
+        AndroidGoogleAnalytics.instance.SendView( "ZVSM_3D Lev: " + Application.loadedLevelName );
 
 		
 	}

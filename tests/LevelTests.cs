@@ -128,7 +128,7 @@ public class LevelTests : GameTest
 	public void J10_LevelControl()
 	{
 		levelControlSC control = level(2);
-		SA_Singleton<AndroidAdMobController>.instance.Init("unit");
+		AndroidAdMobController.instance.Init("unit");
 		levelControlSC.enKillSolderNum = 3;
 		Time.timeScale = 0.5f;
 		PlayerPrefs.SetInt("curScore", 2550);
@@ -164,7 +164,7 @@ public class LevelTests : GameTest
 	public void PauseResumeMuteAndSceneChanges()
 	{
 		levelControlSC control = level(2);
-		SA_Singleton<AndroidAdMobController>.instance.Init("unit");
+		AndroidAdMobController.instance.Init("unit");
 		Engine.Frame();
 		control.pauseMenu();
 		Assert.True(control.pauseMenuUI.activeSelf);

@@ -26,8 +26,8 @@ public class MenuTests : GameTest
 			Assert.Equal(1, PlayerPrefs.GetInt(key));
 		}
 		Assert.Equal(0, PlayerPrefs.GetInt("Level4"));
-		Assert.True(SA_Singleton<AndroidAdMobController>.instance.IsInited);
-		Assert.Equal("YOUR_INTERSTITIAL_AD_UNIT_ID", SA_Singleton<AndroidAdMobController>.instance.InterstisialUnitId);
+		Assert.True(AndroidAdMobController.instance.IsInited);
+		Assert.Equal("YOUR_INTERSTITIAL_AD_UNIT_ID", AndroidAdMobController.instance.InterstisialUnitId);
 		Assert.Equal(0, PlayerPrefs.GetInt("AdOpen"));
 		Engine.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("AdOpen"));
@@ -146,7 +146,7 @@ public class MenuTests : GameTest
 	public void WeaponsFromEightArePaidByAClickOnTheAd()
 	{
 		Engine.Run(0.04f);
-		AndroidAdMobController ads = SA_Singleton<AndroidAdMobController>.instance;
+		AndroidAdMobController ads = AndroidAdMobController.instance;
 		menu.selWeopon9();
 		menu.buyThisWeopon();
 		AndroidDialog.Answer(AndroidDialogResult.YES);
@@ -212,7 +212,7 @@ public class MenuTests : GameTest
 		menu.menuGps.startGooglePlayService();
 		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.State);
 		saw("Connected!");
-		Assert.Null(SA_Singleton<GooglePlayManager>.instance.GetLeaderBoard("YOUR_LEADERBOARD_ID"));
+		Assert.Null(GooglePlayManager.instance.GetLeaderBoard("YOUR_LEADERBOARD_ID"));
 
 		menu.menuGps.startGooglePlayService();
 		saw("[google play] leaderboard YOUR_LEADERBOARD_ID shown");
