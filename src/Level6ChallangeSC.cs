@@ -168,7 +168,7 @@ public class Level6ChallangeSC : MonoBehaviour {
 			}
 		}
 		else{
-			v = (int)0;
+			v = 0;
 		}
 		return v;
 	}

@@ -150,7 +150,7 @@ public class Level7InfiniteSC : MonoBehaviour {
 			}
 		}
 		else{
-			v = (int)0;
+			v = 0;
 		}
 		return v;
 	}

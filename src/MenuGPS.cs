@@ -34,7 +34,7 @@ public class MenuGPS : MonoBehaviour {
 		Debug.Log("Anlic Sent");
 		AndroidGoogleAnalytics.instance.SendView("Main Menu: ZombieV_1");
 		AndroidGoogleAnalytics.instance.SendEvent("ZombieV_1:MainMenu", "TotalPlay: " + PlayerPrefs.GetInt("TotalPlay"),
-		  "Started", (long)PlayerPrefs.GetInt("TotalPlay"), "screen", "main");
+		  "Started", PlayerPrefs.GetInt("TotalPlay"), "screen", "main");
 	}
 
 	void OnInterstisialsLoaded(){

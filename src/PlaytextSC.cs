@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class PlaytextSC : MonoBehaviour {
 	public AudioClip clickSound;
-	public Color color1 = default(Color);
-	public Color color2 = default(Color);
+	public Color color1;
+	public Color color2;
 
 	/// <summary>
 	/// Needs a Collider for mouse events, and a Renderer and AudioSource on this object.

@@ -4,8 +4,8 @@ public class SoundTextSC : MonoBehaviour {
 	public AudioClip clickSound;
 	public bool paused;
 	public TextMesh write;
-	public Color color1 = default(Color);
-	public Color color2 = default(Color);
+	public Color color1;
+	public Color color2;
 
 	void OnMouseEnter(){
 		GetComponent<Renderer>().material.color = color1;

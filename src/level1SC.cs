@@ -104,7 +104,7 @@ public class level1SC : MonoBehaviour {
 		}
 		else
 		{
-			v = (int)0;
+			v = 0;
 		}
 		return v;
 	}

@@ -63,13 +63,13 @@ public class levelControlSC : MonoBehaviour {
 		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1", "Weapon: " + PlayerPrefs.GetInt("sixPack"), 
 		                                                         "Weapon: " + PlayerPrefs.GetInt("sixPack"));
 		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:Ads_Stat_Open", "Ads_Stat_Open: " + PlayerPrefs.GetInt ("AdOpen"), 
-		  "Open", (long)PlayerPrefs.GetInt("AdOpen"),"screen","Over");
+		  "Open", PlayerPrefs.GetInt("AdOpen"),"screen","Over");
 		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:Ads_Stat_Click", "Ads_Stat_Click: " + PlayerPrefs.GetInt ("AdClick"),
-		  "Click",(long)PlayerPrefs.GetInt("AdClick"),"screen","Over");
+		  "Click",PlayerPrefs.GetInt("AdClick"),"screen","Over");
 		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:Ads_Stat_Close", "Ads_Stat_Close: " + PlayerPrefs.GetInt ("AdClose"), 
-		  "Close",(long)PlayerPrefs.GetInt("AdClose"),"screen","Over");
+		  "Close",PlayerPrefs.GetInt("AdClose"),"screen","Over");
 		AndroidGoogleAnalytics.instance.SendEvent ("ZombieV_1:ViewMode", "ModeViwe: " + PlayerPrefs.GetInt ("ModeViwe"), 
-		  "In/Out",(long)PlayerPrefs.GetInt("ModeViwe"),"screen","Over");
+		  "In/Out",PlayerPrefs.GetInt("ModeViwe"),"screen","Over");
 		
 	}
 	/// <summary>

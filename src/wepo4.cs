@@ -6,9 +6,9 @@ using UnityEngine;
 public class wepo4 : MonoBehaviour {
 public AudioClip clickSound;
  
-public Color  color1 = default(Color);
+public Color  color1;
 
-public Color  color2 = default(Color);
+public Color  color2;
 	void  OnMouseEnter (){
 		GetComponent<Renderer>().material.color = color1;
 		GetComponent<AudioSource>().PlayOneShot(clickSound);
