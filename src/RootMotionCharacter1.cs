@@ -47,7 +47,7 @@ public class RootMotionCharacter1 : MonoBehaviour
 	void Update ()
 	{
 		float targetMovementWeight = 0;
-		float targetTurnWeight = 0;
+		float targetRunWeight = 0;
 		if (Input.GetKey (KeyCode.A)) {
 			transform.Rotate (Vector3.down, turningSpeed * Time.deltaTime);
 		}
@@ -69,14 +69,14 @@ public class RootMotionCharacter1 : MonoBehaviour
 		}
 		
 		if (Input.GetKey (KeyCode.LeftShift) || Input.GetKey (KeyCode.RightShift)) {
-			targetTurnWeight = 1;
+			targetRunWeight = 1;
 		}
 		
 		if (mode == MovementMode1.Walk) {
-			// targetTurnWeight is 1 while Shift is held, which makes the two weights exclusive: W
+			// targetRunWeight is 1 while Shift is held, which makes the two weights exclusive: W
 			// alone gives walk 1, and W with Shift gives run 1.
-			GetComponent<Animation> ().Blend ("run", targetMovementWeight * targetTurnWeight, 0.5f);
-			GetComponent<Animation> ().Blend ("walk", targetMovementWeight * (1 - targetTurnWeight), 0.5f);
+			GetComponent<Animation> ().Blend ("run", targetMovementWeight * targetRunWeight, 0.5f);
+			GetComponent<Animation> ().Blend ("walk", targetMovementWeight * (1 - targetRunWeight), 0.5f);
 			GetComponent<Animation> ().SyncLayer (1);
 		} else {
 			if (Input.GetKeyDown (KeyCode.W) && GetComponent<Animation> () ["zombiewalk"].weight == 0f) {

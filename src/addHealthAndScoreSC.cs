@@ -226,12 +226,12 @@ public class addHealthAndScoreSC : MonoBehaviour
         // The int overload excludes the max, so the award is 4500 to 5499.
         int randScore = Random.Range(4500,5500);
         // totalScore must hold an integer or int.Parse throws; "12000" plus 5000 gives 17000.
-        int srr = int.Parse(totalScore.text) + randScore;
+        int newScore = int.Parse(totalScore.text) + randScore;
 
         score.text = "+" + (randScore);
-        totalScore.text = string.Empty + srr;
+        totalScore.text = string.Empty + newScore;
         
-        PlayerPrefs.SetInt("curScore", srr);
+        PlayerPrefs.SetInt("curScore", newScore);
 
         // The best score changes only when strictly beaten.
         if(PlayerPrefs.GetInt("highScore") < PlayerPrefs.GetInt("curScore"))

@@ -69,7 +69,7 @@ public class healthbar : MonoBehaviour {
 			Application.LoadLevel("GameOver");
 		}
 		// The overlay target alpha is 0 at full health and 0.5 at zero, so 40 health gives 0.3.
-		colorTo.a = 0.5f*((100-currenthealth)/100);
+		colorTo.a = 0.5f*((maxhealth-currenthealth)/maxhealth);
 		redAlpha = Mathf.Lerp(redAlpha,colorTo.a,damTime*Time.deltaTime);
 		redCornor.color = new Color(1,1,1,redAlpha);
 	}

@@ -130,10 +130,10 @@ public class levelControlSC : MonoBehaviour {
 		                  0, 
 		                  rEnemyGenerator.transform.position.z + Random.Range(-dim.z/2f, dim.z/2f));
 		pos.y = Terrain.activeTerrain.SampleHeight(pos);
-		GameObject fs = Instantiate( sfxObj, pos, 
+		GameObject sfx = Instantiate( sfxObj, pos, 
 		                            Quaternion.FromToRotation(  Vector3.up, Vector3.up)) as GameObject;
-		fs.SetActive(true);
-		fs.transform.localScale = fs.transform.localScale * 10f;
+		sfx.SetActive(true);
+		sfx.transform.localScale = sfx.transform.localScale * 10f;
 		ranEn = true;
 		
 	}

@@ -68,9 +68,9 @@ public class zombiSpaceSC : MonoBehaviour {
         // The effect spawns at its own random point, not at the enemy's position.
         pos = new Vector3(rEnemyGenerator.transform.position.x + Random.Range(-dim.x / 2f, dim.x / 2f), 0, rEnemyGenerator.transform.position.z + Random.Range(-dim.z / 2f, dim.z / 2f));
         pos.y = Terrain.activeTerrain.SampleHeight(pos);
-        GameObject fs = Instantiate(sfxObj, pos, Quaternion.FromToRotation(Vector3.up, Vector3.up)) as GameObject;
+        GameObject sfx = Instantiate(sfxObj, pos, Quaternion.FromToRotation(Vector3.up, Vector3.up)) as GameObject;
 
-        fs.SetActive(true);
+        sfx.SetActive(true);
 
         pending--;
         ranEn = pending == 0;
@@ -86,11 +86,11 @@ public class zombiSpaceSC : MonoBehaviour {
 
         pos = new Vector3(rEnemyGenerator.transform.position.x + Random.Range(-dim.x / 2f, dim.x / 2f), 0, rEnemyGenerator.transform.position.z + Random.Range(-dim.z / 2f, dim.z / 2f));
         pos.y = Terrain.activeTerrain.SampleHeight(pos);
-        GameObject fs = Instantiate(sfxObj, pos, Quaternion.FromToRotation(Vector3.up, Vector3.up)) as GameObject;
+        GameObject sfx = Instantiate(sfxObj, pos, Quaternion.FromToRotation(Vector3.up, Vector3.up)) as GameObject;
 
-        fs.SetActive(true);
+        sfx.SetActive(true);
 
-        fs.transform.localScale = fs.transform.localScale * 10;
+        sfx.transform.localScale = sfx.transform.localScale * 10;
     }
 
     void Awake()
